@@ -6,7 +6,6 @@
  */
 using System;
 using System.Collections.Generic;
-using Obsalin.Core.Config;
 
 namespace Obsalin
 {

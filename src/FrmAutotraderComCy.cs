@@ -1,10 +1,10 @@
 using AngleSharp;
 using Mapster;
 using Obsalin.Admin.Accounts;
-using Obsalin.Admin.AutotraderComs;
 using Sunny.UI;
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
@@ -14,8 +14,126 @@ namespace Obsalin
 {
     public partial class FrmAutotraderComCy : FrmWithCallBack
     {
+        public FrmAutotraderComCy()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Fills Category from categories.txt (Name=listing URL a line) and SaveToList from
+        /// lists.txt (Id=Name a line) in dataFolder.
+        /// </summary>
+        public void LoadData(string dataFolder)
+        {
+            this.Category.LoadData(ReadData(Path.Combine(dataFolder, "categories.txt"))
+                .Select(d => new DataList { Name = d[0], Url = d[1] }));
+            foreach (var d in ReadData(Path.Combine(dataFolder, "lists.txt")))
+                this.SaveToList.Nodes.Add(d[0], d[1]);
+        }
+
+        private static IEnumerable<string[]> ReadData(string file)
+        {
+            return File.ReadAllLines(file).Where(l => l.Contains("=")).Select(l => l.Split(new[] { '=' }, 2));
+        }
 
         #region method
+
+        /// <summary>
+        /// Unlocks what BtnProses_Click locked, so that another run can start.
+        /// </summary>
+        public void StopScrape()
+        {
+            this.Category.Enabled = true;
+            this.LimitResults.Enabled = true;
+            this.SaveToList.Enabled = true;
+            this.BtnAddList.Enabled = true;
+            this.BtnRefreshList.Enabled = true;
+            this.BtnOtherOptions.Enabled = true;
+            this.BtnActions.Enabled = true;
+            this.BtnProses.Enabled = true;
+            this.BtnProses.Text = BaseConfig.Current.Start;
+            this.Session.IsProcessing = false;
+        }
+
+        /// <summary>
+        /// Called by the browser once the driver is ready: gathers the dealer links of the
+        /// category's listing, page after page, as targets up to Session.TargetLimit, then runs
+        /// RunScrape over them.
+        /// </summary>
+        public override async void CallBack()
+        {
+            int step = 0;
+            try
+            {
+                step = 1;
+                var prsXpathDealer = App.ProsesCode(this.ToolId, "XpathDealer");
+                if (string.IsNullOrEmpty(prsXpathDealer))
+                {
+                    prsXpathDealer = "//a[contains(concat(' ', @class, ' '), ' dealer ')]";
+                }
+
+                var prsXpathNextPage = App.ProsesCode(this.ToolId, "XpathNextPage");
+                if (string.IsNullOrEmpty(prsXpathNextPage))
+                {
+                    prsXpathNextPage = "//a[@rel='next']";
+                }
+
+                var prsScriptHref = App.ProsesCode(this.ToolId, "ScriptHref");
+                if (string.IsNullOrEmpty(prsScriptHref))
+                {
+                    prsScriptHref = "e => e.href";
+                }
+
+                var prsScriptName = App.ProsesCode(this.ToolId, "ScriptName");
+                if (string.IsNullOrEmpty(prsScriptName))
+                {
+                    prsScriptName = "e => e.innerText";
+                }
+
+                step = 2;
+                var listing = this.Category.Datas.First(x => x.Name == this.Session.Category);
+                await this.Browser.NavigateAndWaitAsync(listing.Url, 30000);
+
+                while (this.Session.IsProcessing && !this.Session.IsStopScroll)
+                {
+                    step = 3;
+                    foreach (var dealer in await this.Driver.XPathAsync(prsXpathDealer))
+                    {
+                        if (this.Session.Targets.Count >= this.Session.TargetLimit) break;
+
+                        var url = await dealer.EvaluateFunctionAsync<string>(prsScriptHref, dealer);
+                        if (this.Session.Targets.Any(x => x.Url == url)) continue;
+
+                        this.Session.Targets.Add(new LeadTarget
+                        {
+                            Id = url.TrimEnd('/').Split('/').Last(),
+                            Name = await dealer.EvaluateFunctionAsync<string>(prsScriptName, dealer),
+                            Url = url,
+                        });
+                    }
+
+                    step = 4;
+                    var nextPage = await this.Driver.FindElementSafe(prsXpathNextPage, true);
+                    this.Session.IsStopScroll = nextPage == null || this.Session.Targets.Count >= this.Session.TargetLimit;
+                    if (this.Session.IsStopScroll) break;
+
+                    step = 5;
+                    this.Session.Page += 1;
+                    var interval = new RandomGenerator().RandomNumber(this.Session.Cfg.IntervalNextPageMin, this.Session.Cfg.IntervalNextPageMax);
+                    this.ShowWaiting(interval);
+                    await Task.Delay(interval * 1000);
+                    await this.Browser.NavigateAndWaitAsync(await nextPage.EvaluateFunctionAsync<string>(prsScriptHref, nextPage), 30000);
+                }
+
+                step = 6;
+                this.SaveSession(false);
+                this.RunScrape();
+            }
+            catch (Exception ex)
+            {
+                this.AddLog(string.Format("Error (CallBack): step {0}, {1}", step, ex.Message), "Error", true);
+            }
+        }
 
         public async void RunScrape()
         {
@@ -172,8 +290,8 @@ namespace Obsalin
                         {
                             destin.Name = await xName[0].EvaluateFunctionAsync<string>(Module1.SERT("੉੨੨ੱ੺੣੎ੑ੎ੑ੉੟੯੭੩੗੝ੑੑੑੑ੉੔ੑ੃੡", 1504900025), xName[0]);
                             rawExtId = await xName[0].EvaluateFunctionAsync<string>(Module1.SERT("걤갥강걯걦\u1100걐걚걐걐걤ㇹ괹\u1100걋걅", 1177713752), xName[0]);
-                            destin.ExtId = rawExtId.Split(Module1.SERT("퀯", 724684800), StringSplitOptions.None).Last();
-                            destin.ExtId = destin.ExtId.Split(Module1.SERT("匆", 720917288), StringSplitOptions.None).First();
+                            destin.ExtId = rawExtId.Split(new[] { Module1.SERT("퀯", 724684800) }, StringSplitOptions.None).Last();
+                            destin.ExtId = destin.ExtId.Split(new[] { Module1.SERT("匆", 720917288) }, StringSplitOptions.None).First();
                         }
                         else
                         {
@@ -187,12 +305,12 @@ namespace Obsalin
                             destin.Phone = await x1A[0].EvaluateFunctionAsync<string>(Module1.SERT("锋锵锓锍锖锵锓铤铅铽铺铌铏铽铅铴铆铅", 1825955437), x1A[0]);
                             if (destin.Phone.Contains(Module1.SERT("违", 856264690)))
                             {
-                                destin.Phone = destin.Phone.Split(Module1.SERT("ꓻ", 595371220), StringSplitOptions.None).First();
+                                destin.Phone = destin.Phone.Split(new[] { Module1.SERT("ꓻ", 595371220) }, StringSplitOptions.None).First();
                             }
 
                             if (destin.Phone.Contains(Module1.SERT("㙕", 1485321848)))
                             {
-                                destin.Phone = destin.Phone.Split(Module1.SERT("枛", 878405558), StringSplitOptions.None).First();
+                                destin.Phone = destin.Phone.Split(new[] { Module1.SERT("枛", 878405558) }, StringSplitOptions.None).First();
                             }
 
                             destin.Phone = Regex.Replace(destin.Phone, Module1.SERT("", 2042883222), "");
@@ -209,7 +327,7 @@ namespace Obsalin
                         if (x1B.Length > 0)
                         {
                             destin.Phone2 = await x1B[0].EvaluateFunctionAsync<string>(Module1.SERT("", 1658428734), x1B[0]);
-                            destin.Phone2 = destin.Phone2.Split(Module1.SERT("㯢", 633682894), StringSplitOptions.None).First();
+                            destin.Phone2 = destin.Phone2.Split(new[] { Module1.SERT("㯢", 633682894) }, StringSplitOptions.None).First();
                             destin.Phone2 = Regex.Replace(destin.Phone2, Module1.SERT("", 1888357279), "");
                             if (destin.Phone2.StartsWith(Module1.SERT("ľĸĺ", 1240596749)))
                             {
