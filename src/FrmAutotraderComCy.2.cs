@@ -32,7 +32,7 @@ namespace Obsalin
                 BtnProses.Enabled = false;
                 step = 3;
                 Session.Category = Category.Text;
-                Session.TargetLimit = Convert.ToInt32(LimitResults.Text);
+                Session.TargetLimit = int.TryParse(LimitResults.Text, out var limit) ? limit : Session.TargetLimit;
                 Session.IsDebug = IsDebug.Checked;
                 Session.IsLoadImage = IsLoadImages.Checked;
                 step = 4;
@@ -75,7 +75,7 @@ namespace Obsalin
                 step = 5;
                 timerSaveSetting.Enabled = true;
                 timerSaveToDb.Enabled = true;
-                Session.LastUpdate = DateTime.Now;
+                Session.LastUpdate = DateTime.UtcNow;
 
                 SaveSession(false);
 
@@ -84,8 +84,9 @@ namespace Obsalin
             }
             catch (Exception ex)
             {
-                AddLog(string.Format("Error (btnProses_Click): {0}", step, ex.Message),
+                AddLog(string.Format("Error (btnProses_Click): step {0}, {1}", step, ex.Message),
                     "浔浣浣浾浣", true);
+                StopScrape();
             }
         }
     }

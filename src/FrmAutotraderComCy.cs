@@ -132,6 +132,9 @@ namespace Obsalin
             catch (Exception ex)
             {
                 this.AddLog(string.Format("Error (CallBack): step {0}, {1}", step, ex.Message), "Error", true);
+                this.StopScrape();
+                this.timerSaveSetting.Enabled = false;
+                this.SaveSession(false);
             }
         }
 
@@ -289,7 +292,7 @@ namespace Obsalin
                         if (xName.Length > 0)
                         {
                             destin.Name = await xName[0].EvaluateFunctionAsync<string>(Module1.SERT("੉੨੨ੱ੺੣੎ੑ੎ੑ੉੟੯੭੩੗੝ੑੑੑੑ੉੔ੑ੃੡", 1504900025), xName[0]);
-                            rawExtId = await xName[0].EvaluateFunctionAsync<string>(Module1.SERT("걤갥강걯걦\u1100걐걚걐걐걤ㇹ괹\u1100걋걅", 1177713752), xName[0]);
+                            rawExtId = await xName[0].EvaluateFunctionAsync<string>(Module1.SERT("걤갥강걯걦\u1100걐걚걐걐걤ㇹ괹\u1100걋걅", 1177713752), xName[0]) ?? "";
                             destin.ExtId = rawExtId.Split(new[] { Module1.SERT("퀯", 724684800) }, StringSplitOptions.None).Last();
                             destin.ExtId = destin.ExtId.Split(new[] { Module1.SERT("匆", 720917288) }, StringSplitOptions.None).First();
                         }
@@ -302,7 +305,7 @@ namespace Obsalin
                         var x1A = await target.XPathAsync(prsXpath1A);
                         if (x1A.Length > 0)
                         {
-                            destin.Phone = await x1A[0].EvaluateFunctionAsync<string>(Module1.SERT("锋锵锓锍锖锵锓铤铅铽铺铌铏铽铅铴铆铅", 1825955437), x1A[0]);
+                            destin.Phone = await x1A[0].EvaluateFunctionAsync<string>(Module1.SERT("锋锵锓锍锖锵锓铤铅铽铺铌铏铽铅铴铆铅", 1825955437), x1A[0]) ?? "";
                             if (destin.Phone.Contains(Module1.SERT("违", 856264690)))
                             {
                                 destin.Phone = destin.Phone.Split(new[] { Module1.SERT("ꓻ", 595371220) }, StringSplitOptions.None).First();
@@ -326,7 +329,7 @@ namespace Obsalin
                         var x1B = await target.XPathAsync(prsXpath1B);
                         if (x1B.Length > 0)
                         {
-                            destin.Phone2 = await x1B[0].EvaluateFunctionAsync<string>(Module1.SERT("", 1658428734), x1B[0]);
+                            destin.Phone2 = await x1B[0].EvaluateFunctionAsync<string>(Module1.SERT("", 1658428734), x1B[0]) ?? "";
                             destin.Phone2 = destin.Phone2.Split(new[] { Module1.SERT("㯢", 633682894) }, StringSplitOptions.None).First();
                             destin.Phone2 = Regex.Replace(destin.Phone2, Module1.SERT("", 1888357279), "");
                             if (destin.Phone2.StartsWith(Module1.SERT("ľĸĺ", 1240596749)))
@@ -448,7 +451,7 @@ namespace Obsalin
                                     this.frmDetailTab3.LoadCategory(this.Category.Datas.Adapt(new List<TabCategory>()));
                                     this.frmDetailTab3.LoadResult(this.Result.Datas.Count + "");
                                 }));
-                                this.Session.LastUpdate = DateTime.Now;
+                                this.Session.LastUpdate = DateTime.UtcNow;
                                 this.SaveSession(false);
 
                                 object menu = this.FrmMenu;
@@ -483,7 +486,7 @@ namespace Obsalin
                 this.StopScrape();
                 this.timerSaveSetting.Enabled = false;
                 this.Session.LastProcess = Module1.SERT("", 1677296828);
-                this.Session.LastUpdate = DateTime.Now;
+                this.Session.LastUpdate = DateTime.UtcNow;
                 this.SaveSession(false);
 
                 step = 21;
@@ -510,6 +513,9 @@ namespace Obsalin
                     string.Format(
                         Module1.SERT("అధశఆధశణఫమౢఱశధలౢహ\u0C72ిౢ౸ౢహ\u0C73ి", 1111559234),
                         (object)step, ex.Message), Module1.SERT("≞≩≩≴≩", 574759451), true);
+                this.StopScrape();
+                this.timerSaveSetting.Enabled = false;
+                this.SaveSession(false);
             }
             #endregion
         }

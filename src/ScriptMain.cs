@@ -2,7 +2,7 @@ namespace Obsalin
 {
     public class AutotraderComCyUser
     {
-        public AutotraderComCyUser data { get; set; }
+        public AutotraderComCyUserData data { get; set; }
     }
 
     public class AutotraderComCyUserData

@@ -116,16 +116,18 @@ namespace Tests
         }
 
         [Fact]
-        public void StartWithALimitThatIsNoNumberLogsTheError()
+        public void StartWithALimitThatIsNoNumberLogsTheErrorAndUnlocksTheForm()
         {
             var form = Open("file:///nowhere.html");
             form.SaveToList.Nodes[1].Checked = true;
             form.LimitResults.Text = "ten";
 
             form.BtnProses.PerformClick();
-            Pump(() => form.Log.Datas.Count > 0, 2000);
+            Pump(() => form.Log.Datas.Count > 1, 2000);
 
-            Assert.StartsWith("Error (btnProses_Click)", form.Log.Datas.Single().Message);
+            var error = Assert.Throws<FormatException>(() => Convert.ToInt32("ten")).Message;
+            Assert.Equal("Error (btnProses_Click): step 4, " + error, form.Log.Datas.Last().Message);
+            Assert.True(form.BtnProses.Enabled && form.Category.Enabled && form.SaveToList.Enabled);
             Assert.False(File.Exists(form.SessionFile));
         }
 
@@ -167,6 +169,22 @@ namespace Tests
             Assert.Equal("alpha.html", form.Session.Targets.Single().Id);
             Assert.Equal(1, form.Session.Page);
             Pump(() => form.BtnProses.Enabled);
+        }
+
+        [Fact]
+        public void AFailingDetailStepEndsTheRunAndUnlocksTheForm()
+        {
+            var form = Open(Write("list1.html", Listing(null, "alpha")));
+            Write("alpha.html", "<html><body></body></html>");
+            form.Session.Cfg.IntervalDetailMin = 3; // above the maximum, so the wait after the target throws
+            form.SaveToList.Nodes[0].Checked = true;
+
+            form.BtnProses.PerformClick();
+            Pump(() => form.BtnProses.Enabled);
+
+            Assert.True(form.BtnProses.Enabled && form.Category.Enabled);
+            Assert.False(form.timerSaveSetting.Enabled);
+            Assert.False((bool)JObject.Parse(File.ReadAllText(form.SessionFile))["IsProcessing"]);
         }
 
         [Fact]
