@@ -142,7 +142,6 @@ namespace Obsalin
         {
             #region Convert Data Targets to LeadDetails
             int step = 0;
-            DataList prsDataLeadTarget = new DataList();
             this.Session.LastProcess = Module1.SERT("", 614064843);
             string link = "";
             try
@@ -185,12 +184,12 @@ namespace Obsalin
                 }));
                 step = 2;
 
-                foreach (var sourceProperty in this.Session.Targets.ToList())
+                foreach (var leadTarget in this.Session.Targets.ToList())
                 {
                     if (this.Session.IsProcessing == false) break;
 
                     step = 3;
-                    var destin = sourceProperty.Adapt<Lead>();
+                    var destin = leadTarget.Adapt<Lead>();
                     index += 1;
                     link = destin.Url;
 
@@ -435,7 +434,7 @@ namespace Obsalin
                                 step = 19;
                                 this.Session.Targets.RemoveAll(x => x.Id == destin.Id);
                                 this.Result.AddData(destin);
-                                var task = new TabResult
+                                var tabResultRow = new TabResult
                                 {
                                     Name = 250,
                                     Phone = 150,
@@ -445,7 +444,7 @@ namespace Obsalin
                                 };
                                 this.Invoke(new Action(() =>
                                 {
-                                    this.frmDetailTab1.AddData(task);
+                                    this.frmDetailTab1.AddData(tabResultRow);
                                     this.frmDetailTab1.RefreshGrid();
                                     this.frmDetailTab2.LoadResult(this.Result.Datas);
                                     this.frmDetailTab3.LoadCategory(this.Category.Datas.Adapt(new List<TabCategory>()));
