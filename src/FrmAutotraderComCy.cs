@@ -193,7 +193,7 @@ namespace Obsalin
                     index += 1;
                     link = destin.Url;
 
-                    this.AddLog(String.Format(Module1.SERT("㌫㍠㌭㍰㍸㌫㍡㌭㍿㌫㍢㌭㍹㍰㍪㍰㌫㍣㌭", 80753488), BaseConfig<CT>.Current.GetDetail, (object)index, (object)total, destin.Name), Module1.SERT("＀ﾼﾷﾢ", 595327561), true);
+                    this.AddLog(String.Format(Module1.SERT("㌫㍠㌭㍰㍸㌫㍡㌭㍿㌫㍢㌭㍹㍰㍪㍰㌫㍣㌭", 80753488), BaseConfig<CT>.Current.GetDetail, index, total, destin.Name), Module1.SERT("＀ﾼﾷﾢ", 595327561), true);
                     await this.Browser.NavigateAndWaitAsync(destin.Url, 30000);
                     if (this.Session.IsProcessing == false) break;
 
@@ -367,7 +367,7 @@ namespace Obsalin
                         var duplicateData = this.Result.Datas.FirstOrDefault(x => x.Url == destin.Url && x.ExtId == destin.ExtId);
                         if (duplicateData != null)
                         {
-                            this.AddLog(String.Format(Module1.SERT("аабвэ", 1661520989), (object)step, (object)destin.Url, BaseConfig<CT>.Current.DuplicateData), Module1.SERT("؞عرظ", 360515159), true);
+                            this.AddLog(String.Format(Module1.SERT("аабвэ", 1661520989), step, destin.Url, BaseConfig<CT>.Current.DuplicateData), Module1.SERT("؞عرظ", 360515159), true);
                             this.Session.Targets.RemoveAll(x => x.Id == destin.Id);
                         }
                         else
@@ -511,7 +511,7 @@ namespace Obsalin
                 this.AddLog(
                     string.Format(
                         Module1.SERT("అధశఆధశణఫమౢఱశధలౢహ\u0C72ిౢ౸ౢహ\u0C73ి", 1111559234),
-                        (object)step, ex.Message), Module1.SERT("≞≩≩≴≩", 574759451), true);
+                        step, ex.Message), Module1.SERT("≞≩≩≴≩", 574759451), true);
                 this.StopScrape();
                 this.timerSaveSetting.Enabled = false;
                 this.SaveSession(false);
