@@ -1,5 +1,4 @@
 using Mapster;
-using Microsoft.CSharp.RuntimeBinder;
 using Microsoft.Web.WebView2.Core;
 using Newtonsoft.Json;
 using Obsalin.Shared.FormMenu;
@@ -9,7 +8,6 @@ using Sunny.UI;
 using System;
 using System.Data;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 namespace Obsalin
